@@ -1,0 +1,7 @@
+namespace GARTALIO_BL
+{
+    public abstract class ClsIntegracionLectura
+    {
+        public abstract void LeerArchivos();
+    }
+}
