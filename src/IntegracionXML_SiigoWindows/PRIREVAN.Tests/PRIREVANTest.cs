@@ -8,10 +8,13 @@ public class PRIREVANTest : PRIREVAN.PRIREVAN
     public void IntegraLosXmlEnSiigo()
     {
         Directory.CreateDirectory("Entrada");
-        Directory.CreateDirectory("Siigo");
+        if (Directory.Exists("Siigo"))
+            Directory.Delete("Siigo", true);
         File.WriteAllText("Entrada/factura.xml", "<f><l><c>0110</c><v>10.5</v></l><l><c>Cra. 7</c></l></f>");
         File.WriteAllText("Entrada/malo.xml", "no es xml");
         OnStart(null);
+        Thread.Sleep(2000);
+        Directory.CreateDirectory("Siigo");
         for (int i = 0; i < 100 && Directory.GetFiles("Entrada", "*.xml").Length > 0; i++)
             Thread.Sleep(100);
         OnStop();

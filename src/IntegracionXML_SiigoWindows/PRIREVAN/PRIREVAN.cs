@@ -54,9 +54,15 @@ namespace PRIREVAN
             _DBtimer.Stop();
 
             ClsIntegracionLectura Proceso = new LecturaXmlSiigo(_cultura, _extension);
-            Proceso.LeerArchivos();
-            Thread.Sleep(1000);
-            _DBtimer.Start();
+            try
+            {
+                Proceso.LeerArchivos();
+            }
+            finally
+            {
+                Thread.Sleep(1000);
+                _DBtimer.Start();
+            }
         }
         #endregion
 
