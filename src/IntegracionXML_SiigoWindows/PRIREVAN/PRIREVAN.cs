@@ -9,7 +9,7 @@ namespace PRIREVAN
 {
     public class PRIREVAN : ServiceBase
     {
-        private System.Timers.Timer _DBtimer;
+        private System.Timers.Timer _timer;
         private static string _cultura;
 
         private static string _extension;
@@ -36,12 +36,12 @@ namespace PRIREVAN
             }
 
             //Crea un objeto con el tiempo cada que corre el proceso
-            _DBtimer = new System.Timers.Timer();
-            _DBtimer.Interval = 1000;
+            _timer = new System.Timers.Timer();
+            _timer.Interval = 1000;
             
             //Inicia los componenetes para el proceso
-            _DBtimer.Elapsed += new ElapsedEventHandler(this.Proceso);
-            _DBtimer.Enabled = true;
+            _timer.Elapsed += new ElapsedEventHandler(this.Proceso);
+            _timer.Enabled = true;
         }
         protected override void OnStop()
         {
@@ -51,7 +51,7 @@ namespace PRIREVAN
         private void Proceso(object sender, System.Timers.ElapsedEventArgs e)
         {
             //Detiene el timer mientras corre el proceso
-            _DBtimer.Stop();
+            _timer.Stop();
 
             ClsIntegracionLectura Proceso = new LecturaXmlSiigo(_cultura, _extension);
             try
@@ -61,7 +61,7 @@ namespace PRIREVAN
             finally
             {
                 Thread.Sleep(1000);
-                _DBtimer.Start();
+                _timer.Start();
             }
         }
         #endregion
